@@ -1,0 +1,29 @@
+using AppodealAds.Unity.Api;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ButtonAdsCheckpoint : MonoBehaviour
+{
+	private Button button;
+
+	private void Awake()
+	{
+		button = GetComponent<Button>();
+	}
+
+	private void Update()
+	{
+		// Visibility is updated only while the parent canvas is enabled; otherwise left unchanged.
+		if (button.GetComponentInParent<Canvas>().enabled)
+		{
+			if (Appodeal.isLoaded(128))
+			{
+				button.gameObject.SetActive(value: true);
+			}
+			else
+			{
+				button.gameObject.SetActive(value: false);
+			}
+		}
+	}
+}
