@@ -1009,7 +1009,7 @@ public class MenuGame : MonoBehaviour {
 		if (checkPackageAppIsPresent ("com.facebook.katana") || checkPackageAppIsPresent ("com.facebook.lite")) {
 			Application.OpenURL ("fb://page/1000000000000000");
 		} else {
-			Application.OpenURL ("AdsManager.custAd_en");
+			Application.OpenURL ("https://www.facebook.com/1000000000000000");
 		}
 	}
 
