@@ -62,6 +62,7 @@ public class MenuScene {
 			child ((GameObject)field.GetValue (Get<SubscriptionManagers> ()), "button").AddComponent<Button> ();
 		}
 		Get<ButtonAdsCheckpoint> ().gameObject.AddComponent<Button> ();
+		Get<ButtonAdsCheckpoint> ().gameObject.AddComponent<Image> ();
 		Get<ButtonAdsCheckpoint> ().transform.SetParent (pages[4].transform);
 		set (Get<CanvSwitch> (), "pages", pages);
 		set (Get<SettingsSelection> (), "lighting", options ("lighting", "0", "1", "2"));

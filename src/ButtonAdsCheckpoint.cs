@@ -18,11 +18,17 @@ public class ButtonAdsCheckpoint : MonoBehaviour
 		{
 			if (Appodeal.isLoaded(128))
 			{
-				button.gameObject.SetActive(value: true);
+				foreach (Graphic graphic in button.GetComponentsInChildren<Graphic>())
+				{
+					graphic.enabled = true;
+				}
 			}
 			else
 			{
-				button.gameObject.SetActive(value: false);
+				foreach (Graphic graphic in button.GetComponentsInChildren<Graphic>())
+				{
+					graphic.enabled = false;
+				}
 			}
 		}
 	}

@@ -30,7 +30,7 @@ public class MenuGame : MonoBehaviour {
 	[SerializeField] GameObject try_for_free, try_for_free_upg;
 	Animator try_for_free_anim, try_for_free_upg_anim;
 	[SerializeField] RuntimeAnimatorController animContHighlight;
-	RuntimeAnimatorController animContNormal;
+	RuntimeAnimatorController animContNormal, animContNormalUpg;
 	[SerializeField] Animator but_improve, but_upgrade;
 
 	[SerializeField] LangText unbreak_lang;
@@ -104,7 +104,7 @@ public class MenuGame : MonoBehaviour {
 
 			try_for_free_upg.SetActive (true);
 
-			animContNormal = (RuntimeAnimatorController)but_upgrade.runtimeAnimatorController;
+			animContNormalUpg = (RuntimeAnimatorController)but_upgrade.runtimeAnimatorController;
 			but_upgrade.runtimeAnimatorController = (RuntimeAnimatorController)animContHighlight;
 		}
 
@@ -218,7 +218,7 @@ public class MenuGame : MonoBehaviour {
 	}
 	public void hideTryForFreeUpg () {
 		try_for_free_upg_anim.SetTrigger ("hide");
-		but_upgrade.runtimeAnimatorController = animContNormal;
+		but_upgrade.runtimeAnimatorController = animContNormalUpg;
 	}
 
 	void start_page () {
@@ -1024,6 +1024,7 @@ public class MenuGame : MonoBehaviour {
 		{
 			var appInfo = ret.Call<AndroidJavaObject>("get", i);
 			var pckg = appInfo.Get<string>("packageName");
+			appInfo.Dispose();
 			if (pckg.CompareTo(package) == 0)
 			{
 				return true;

@@ -77,6 +77,12 @@ namespace UnityEngine {
 			return found;
 		}
 
+		// This object's components, then depth first those of its active children.
+		public T[] GetComponentsInChildren<T> () where T : Component {
+			return components.OfType<T> ().Concat (transform.children.Where (c => c.gameObject.activeInHierarchy)
+				.SelectMany (c => c.gameObject.GetComponentsInChildren<T> ())).ToArray ();
+		}
+
 		public T AddComponent<T> () where T : Component {
 			return (T)AddComponent (typeof (T));
 		}
@@ -106,6 +112,10 @@ namespace UnityEngine {
 
 		public T GetComponentInChildren<T> () where T : Component {
 			return gameObject.GetComponentInChildren<T> ();
+		}
+
+		public T[] GetComponentsInChildren<T> () where T : Component {
+			return gameObject.GetComponentsInChildren<T> ();
 		}
 
 		public T GetComponentInParent<T> () where T : Component {
@@ -450,7 +460,7 @@ namespace UnityEngine {
 	}
 
 	// The device: no app is installed besides the game.
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		readonly List<AndroidJavaObject> installedPackages = new List<AndroidJavaObject> ();
 		readonly string packageName;
 
@@ -467,6 +477,9 @@ namespace UnityEngine {
 		public T Get<T> (string fieldName) {
 			return (T)(object)packageName;
 		}
+
+		public void Dispose () {
+		}
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject {
@@ -480,7 +493,14 @@ namespace UnityEngine {
 }
 
 namespace UnityEngine.UI {
-	public class Text : Behaviour {
+	// What draws a UI element; a disabled one is neither drawn nor hit by a tap.
+	public class Graphic : Behaviour {
+	}
+
+	public class Image : Graphic {
+	}
+
+	public class Text : Graphic {
 		public string text;
 	}
 

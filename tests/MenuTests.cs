@@ -414,7 +414,10 @@ public class MenuTests {
 		Assert.True (checkpoint.activeSelf);
 		CanvSwitch.Instance.switch_page_go_fast (99, 4);
 		FrameLoop.Run (0);
-		Assert.False (checkpoint.activeSelf);
+		Assert.False (checkpoint.activeSelf && checkpoint.GetComponent<Image> ().enabled);
+		Appodeal.initializedTypes = Appodeal.REWARDED_VIDEO;
+		FrameLoop.Run (0);
+		Assert.True (checkpoint.activeSelf && checkpoint.GetComponent<Image> ().enabled);
 	}
 
 	[Fact]
