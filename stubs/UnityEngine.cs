@@ -66,15 +66,8 @@ namespace UnityEngine {
 			return components.OfType<T> ().FirstOrDefault ();
 		}
 
-		// Looks in this object, then depth first in its active children.
 		public T GetComponentInChildren<T> () where T : Component {
-			T found = GetComponent<T> ();
-			foreach (Transform child in transform.children) {
-				if (found is null && child.gameObject.activeInHierarchy) {
-					found = child.gameObject.GetComponentInChildren<T> ();
-				}
-			}
-			return found;
+			return GetComponentsInChildren<T> ().FirstOrDefault ();
 		}
 
 		// This object's components, then depth first those of its active children.
