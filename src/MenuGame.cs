@@ -69,7 +69,7 @@ public class MenuGame : MonoBehaviour {
 	void Awake () {
 		Instance = this;
 
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Application.targetFrameRate = 60;
 
 		try_for_free_anim = try_for_free.GetComponent<Animator>();
@@ -94,8 +94,8 @@ public class MenuGame : MonoBehaviour {
 		if (SavingManager.getData (6, "imp_buy") == "0" && all_mdl > 2
 		    && SavingManager.getData (6, "freeImp") == "0") {
 			try_for_free.SetActive (true);
-			animContNormal = (RuntimeAnimatorController)but_improve.runtimeAnimatorController;
-			but_improve.runtimeAnimatorController= (RuntimeAnimatorController)animContHighlight;
+			animContNormal = but_improve.runtimeAnimatorController;
+			but_improve.runtimeAnimatorController= animContHighlight;
 		}
 		if (SavingManager.getData (6, "freeUpg") == "0"
 		    && SavingManager.getData (intParse.ParseFast (SavingManager.getData (6, "pl_ball1")), "x_abil") == "1" && all_mdl > 1
@@ -104,8 +104,8 @@ public class MenuGame : MonoBehaviour {
 
 			try_for_free_upg.SetActive (true);
 
-			animContNormalUpg = (RuntimeAnimatorController)but_upgrade.runtimeAnimatorController;
-			but_upgrade.runtimeAnimatorController = (RuntimeAnimatorController)animContHighlight;
+			animContNormalUpg = but_upgrade.runtimeAnimatorController;
+			but_upgrade.runtimeAnimatorController = animContHighlight;
 		}
 
 		if(SavingManager.getData (1, "crtv5") == "1") {
