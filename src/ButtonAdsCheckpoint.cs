@@ -16,7 +16,7 @@ public class ButtonAdsCheckpoint : MonoBehaviour
 		// Visibility is updated only while the parent canvas is enabled; otherwise left unchanged.
 		if (button.GetComponentInParent<Canvas>().enabled)
 		{
-			if (Appodeal.isLoaded(128))
+			if (Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))
 			{
 				foreach (Graphic graphic in button.GetComponentsInChildren<Graphic>())
 				{
