@@ -163,21 +163,19 @@ public class MenuGame : MonoBehaviour {
 		          else if (i > 1 && i < 7) { title = LocalizationSupport.GetString ("allert_head2-6"); }
 		          else { title = LocalizationSupport.GetString ("allert_head7"); }
 
-		          TimeSpan period;
-		          double one = 0;
-		          period = TimeSpan.FromHours(notif_hours);
-		          DateTime datetime = DateTime.Now.Add (period);
+		          double shiftHours = 0;
+		          DateTime datetime = DateTime.Now.Add (TimeSpan.FromHours(notif_hours));
 		          if (datetime.Hour > 21 || datetime.Hour < 9) {
 		               do {
-		                    one++;
+		                    shiftHours++;
 		                    datetime = datetime.AddHours (1);
 		               } while (datetime.Hour != 9);
 		          }
 			     
-		          NotificationManager.SendWithAppIcon(TimeSpan.FromHours (notif_hours * i + one), title, LocalizationSupport.GetString ("allert_body2"),
+		          NotificationManager.SendWithAppIcon(TimeSpan.FromHours (notif_hours * i + shiftHours), title, LocalizationSupport.GetString ("allert_body2"),
 		                                                 new Color(0, 0.6f, 1), NotificationIcon.Star, false);
 
-		          daytimeNotifiTime[i] = DateTime.Now.Add(TimeSpan.FromHours(notif_hours * i + one)).ToString();
+		          daytimeNotifiTime[i] = DateTime.Now.Add(TimeSpan.FromHours(notif_hours * i + shiftHours)).ToString();
 		     }
 		PlayerPrefsX.SetStringArray("daytimeNotifi", daytimeNotifiTime);
 		PlayerPrefs.Save ();
