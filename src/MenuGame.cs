@@ -58,7 +58,7 @@ public class MenuGame : MonoBehaviour {
 
 	int Bonus, Key;
 
-	int nunberFPS;
+	int numberFPS;
 
 	static string[] daytimeNotifiTime = new string[] { "0", "0", "0", "0", "0", "0", "0", "0" };
 
