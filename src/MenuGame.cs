@@ -1122,7 +1122,7 @@ public class MenuGame : MonoBehaviour {
         CanvSwitch.Instance.switch_page_go_fast (41, 99);
     }
 
-    public void setGameReviewGood (int cool) {
+    public void setGameReviewGood (int rating) {
         AudioManager.Instance.playGeneric ();
         PlayerPrefs.SetInt ("gameReview", 1);
         CanvSwitch.Instance.switch_page_go_fast (41, 99);
@@ -1130,20 +1130,20 @@ public class MenuGame : MonoBehaviour {
 
         var parameters = new Dictionary<string, object> ();
         parameters["fb_level"] = (MapsManager.Instance.level_update + 1).ToString ();
-        parameters["fb_max_rating_value"] = cool.ToString ();
-        FB.LogAppEvent ("fb_mobile_rate", cool, parameters);
+        parameters["fb_max_rating_value"] = rating.ToString ();
+        FB.LogAppEvent ("fb_mobile_rate", rating, parameters);
     }
 
-    public void setGameReviewBad (int bad) {
+    public void setGameReviewBad (int rating) {
         AudioManager.Instance.playGeneric ();
         PlayerPrefs.SetInt ("gameReview", 1);
         CanvSwitch.Instance.switch_page_go_fast (41, 99);
-        if (bad != 4) { SendGameReviewMail (); }
+        if (rating != 4) { SendGameReviewMail (); }
 
         var parameters = new Dictionary<string, object> ();
         parameters["fb_level"] = (MapsManager.Instance.level_update + 1).ToString ();
-        parameters["fb_max_rating_value"] = bad.ToString ();
-        FB.LogAppEvent ("fb_mobile_rate", bad, parameters);
+        parameters["fb_max_rating_value"] = rating.ToString ();
+        FB.LogAppEvent ("fb_mobile_rate", rating, parameters);
     }
 
     void SendGameReviewMail () {
