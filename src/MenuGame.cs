@@ -1216,8 +1216,8 @@ public class MenuGame : MonoBehaviour {
     //DayBonus
     public void dayBonus () {
 
-        int d = 0;
-        int Pl_k = 0;
+        int bonus = 0;
+        int keys = 0;
 
 		if (PlayerPrefs.GetInt ("daytimeNotifi" + (PlayerPrefsX.GetStringArray ("daytimeNotifi").Length - 1), 0) == 0) {
 		     for (int i = 1; i < PlayerPrefsX.GetStringArray ("daytimeNotifi").Length; i++) {
@@ -1225,8 +1225,8 @@ public class MenuGame : MonoBehaviour {
 		               if (DateTime.Now.CompareTo (DateTime.Parse (PlayerPrefsX.GetStringArray ("daytimeNotifi") [i])) >= 0) {
 		                    PlayerPrefs.SetInt ("daytimeNotifi" + i, 1);
 		                    PlayerPrefs.Save ();
-		                    d = d + 100 + 20 * i;
-		                    Pl_k++;
+		                    bonus = bonus + 100 + 20 * i;
+		                    keys++;
 		               }
 		          }
 		     }
@@ -1234,15 +1234,15 @@ public class MenuGame : MonoBehaviour {
 		if (SubscriptionManagers.valueSubscription == 1) {
 			int day_add = (DateTime.Parse(SubscriptionManagers.timeSubscription_add)  -  DateTime.Now).Days;			//Add Day Bonus if offline
 			if (SubscriptionManagers.valueSubscription == 1 && day_add < 0) {
-				d += 300*(day_add * -1);
-				Pl_k += 3 * (day_add * -1);
+				bonus += 300*(day_add * -1);
+				keys += 3 * (day_add * -1);
 				SubscriptionManagers.timeSubscription_add = DateTime.Parse (SubscriptionManagers.timeSubscription_add).
                         Add (TimeSpan.FromHours (24*(day_add * -1))).ToString();
 			}
 		}
 
-		if (d > 0) {
-			showdayBonus(d, Pl_k);
+		if (bonus > 0) {
+			showdayBonus(bonus, keys);
 		} else {
 			VipOpenPopup.instance.Open ();
 		}
